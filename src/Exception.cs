@@ -1,6 +1,19 @@
 using System;
 using UnityObject = UnityEngine.Object;
 
+public class GodsException : Exception
+{
+    private UnityObject m_object;
+
+    public GodsException(string message) : base(message) { }
+    public GodsException(string message, UnityObject uobject) : base(message) { m_object = uobject; }
+    public GodsException(UnityObject uobject) { m_object = uobject; }
+    /// <summary>
+    /// The object the exception is about, or null.
+    /// </summary>
+    public UnityObject Object { get { return m_object; } }
+}
+
 public class MissingException : GodsException
 {
     private string m_name;

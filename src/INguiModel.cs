@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public interface INguiModel
+{
+    void LoadLocalization(TextAsset asset);
+    RaycastHit LastHit { get; }
+}

@@ -1,0 +1,4 @@
+public interface ITaggedLabel
+{
+    string Text { get; set; }
+}
