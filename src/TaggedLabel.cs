@@ -73,7 +73,10 @@ public class TaggedLabel : MonoBehaviour, INguiObject, ITaggedLabel
         m_label.onChange = () =>
         {
             // need to update sprite on every change
-            Apply(m_text);
+            if (m_text != null)
+            {
+                Apply(m_text);
+            }
         };
 
         // Without encoding the bracketed prefix would show as plain text.

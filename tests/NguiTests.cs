@@ -77,6 +77,7 @@ public class NguiTests
 
         TaggedLabel fresh = NewTaggedLabel(NewAtlas());
         fresh.GetComponent<UILabel>().text = "[Gold]";
+        fresh.GetComponent<UILabel>().width = 300;
         fresh.gameObject.SendMessage("Start");
         Assert.Equal("[Gold]", fresh.Text);
     }
